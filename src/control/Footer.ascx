@@ -1,0 +1,2 @@
+<%@ Control Language="C#" %>
+<p>Online Job Portal</p>

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" %>
+<h2>Online Job Portal</h2>
