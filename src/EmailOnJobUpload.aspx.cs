@@ -37,7 +37,7 @@ public partial class EmailOnJobUpload : System.Web.UI.Page
     protected void CompanyJobDetails(object source, DataListCommandEventArgs e)
     {
 
-        Label lbl = (Label)DataList1.Items[e.Item.ItemIndex].FindControl("lblJobID");
+        Label lbl = (Label)e.Item.FindControl("lblJobID");
 
         Session["jobid"] = lbl.Text;
 
