@@ -8,7 +8,22 @@
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "https://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 <html xmlns="http://www.w3.org/1999/xhtml" >
-<head runat="server"><title>Current Jobs</title><link href="style/style.css" type="text/css" rel="stylesheet" /><link href="style/style1.css" type="text/css" rel="stylesheet" /><link href="style/style2.css" type="text/css" rel="stylesheet" /><link rel="shortcut icon" href="image/OnlineJob.ico" /></head>
+<head runat="server"><title>Current Jobs</title><link href="style/style.css" type="text/css" rel="stylesheet" /><link href="style/style1.css" type="text/css" rel="stylesheet" /><link href="style/style2.css" type="text/css" rel="stylesheet" /><link rel="shortcut icon" href="image/OnlineJob.ico" />
+<script type="text/javascript">
+    function SelectKeySkill() {
+        var drCat = document.getElementById("drCat");
+        document.getElementById("DropDownList1").disabled = drCat.options[drCat.selectedIndex].text != "IT - Software / Telecommunication";
+        return true;
+    }
+    function searchome() {
+        if (document.getElementById("drCat").selectedIndex == 0) {
+            alert("Please select a category.");
+            return false;
+        }
+        return true;
+    }
+</script>
+</head>
 <body style=" margin-top:0">
     <form id="form1" runat="server">
     <div align="center">
