@@ -14,7 +14,8 @@ mcs -target:library -r:System.Web -r:System.Web.Extensions -out:src/bin/Microsof
 mcs -r:System.Data -r:Mono.Data.Sqlite -out:run/TdsServer.exe stubs/TdsServer.cs
 port=$(sed -n 's/.*Data Source=127\.0\.0\.1,\([0-9]*\);.*/\1/p' src/web.config)
 mono run/TdsServer.exe "$port" run/JobPortal.db src/App_Data/schema.sql "$@" > run/sql.log 2>&1 &
-until (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null; do sleep 0.2; done
+sql=$!
+until (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null; do kill -0 $sql || { cat run/sql.log; exit 1; }; sleep 0.2; done
 rm -f $socket
 fastcgi-mono-server4 /applications=/:"$PWD/src/" /socket=unix:$socket > run/fastcgi.log 2>&1 &
 until [ -S $socket ]; do sleep 0.2; done

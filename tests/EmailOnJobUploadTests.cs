@@ -10,7 +10,7 @@ public class EmailOnJobUploadTests
     const string It = "IT - Software / Telecommunication";
     readonly HttpClient client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() })
     {
-        BaseAddress = new Uri(Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080")
+        BaseAddress = new Uri(Environment.GetEnvironmentVariable("SITE_URL")!)
     };
     string page = "";
 
