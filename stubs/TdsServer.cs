@@ -43,19 +43,26 @@ class TdsServer
             db.Open();
             byte type;
             byte[] request;
-            while ((request = ReadMessage(net, out type)) != null)
+            try
             {
-                MemoryStream reply = new MemoryStream();
-                BinaryWriter w = new BinaryWriter(reply, Encoding.Unicode);
-                if (type == 0x12)
-                    PreloginReply(w);
-                else if (type == 0x10)
-                    LoginAck(w);
-                else if (type == 0x01) // skip ALL_HEADERS, whose length comes first
-                    Batch(db, Encoding.Unicode.GetString(request, BitConverter.ToInt32(request, 0), request.Length - BitConverter.ToInt32(request, 0)), w);
-                else
-                    Done(w, 0, 0);
-                SendMessage(net, reply.ToArray());
+                while ((request = ReadMessage(net, out type)) != null)
+                {
+                    MemoryStream reply = new MemoryStream();
+                    BinaryWriter w = new BinaryWriter(reply, Encoding.Unicode);
+                    if (type == 0x12)
+                        PreloginReply(w);
+                    else if (type == 0x10)
+                        LoginAck(w);
+                    else if (type == 0x01) // skip ALL_HEADERS, whose length comes first
+                        Batch(db, Encoding.Unicode.GetString(request, BitConverter.ToInt32(request, 0), request.Length - BitConverter.ToInt32(request, 0)), w);
+                    else
+                        Done(w, 0, 0);
+                    SendMessage(net, reply.ToArray());
+                }
+            }
+            catch (IOException)
+            {
+                // the client reset the connection; the others go on
             }
         }
     }
