@@ -10,8 +10,8 @@ using NORROZA;
 
 public partial class EmailOnJobUpload : System.Web.UI.Page
 {
-    static int x;
-    static int count;
+    int x { get { return (int)(ViewState["x"] ?? 0); } set { ViewState["x"] = value; } }
+    int count { get { return (int)(ViewState["count"] ?? 0); } set { ViewState["count"] = value; } }
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -179,7 +179,7 @@ public partial class EmailOnJobUpload : System.Web.UI.Page
         {
             if(drExperience.SelectedIndex!=0 && DropDownList3.SelectedIndex!=0)
             {
-                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text + "' and JobSkill='" + DropDownList1.SelectedItem.Text + ",' and JobExp='" + drExperience.SelectedItem.Text + "' AND JobLoc='" + DropDownList3.SelectedItem.Text + "'";                
+                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text + "' and JobSkill='" + DropDownList1.SelectedItem.Text + ",' and JobExp='" + drExperience.SelectedItem.Text + "' AND JobLoc='" + DropDownList3.SelectedItem.Text.Replace("'", "''") + "'";                
             }
             else if (drExperience.SelectedIndex!=0 && DropDownList3.SelectedIndex==0)
             {
@@ -187,23 +187,31 @@ public partial class EmailOnJobUpload : System.Web.UI.Page
             }
             else if (drExperience.SelectedIndex==0 && DropDownList3.SelectedIndex!=0)
             {
-                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text + "' and JobSkill='" + DropDownList1.SelectedItem.Text + ",' and JobLoc='" + DropDownList3.SelectedItem.Text + "'"; 
+                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text + "' and JobSkill='" + DropDownList1.SelectedItem.Text + ",' and JobLoc='" + DropDownList3.SelectedItem.Text.Replace("'", "''") + "'"; 
             }  
+            else
+            {
+                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text + "' and JobSkill='" + DropDownList1.SelectedItem.Text + ",'";
+            }
         }
         else
         {
             if (drExperience.SelectedIndex != 0 && DropDownList3.SelectedIndex != 0)
             {
-                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text + "' and JobExp='" + drExperience.SelectedItem.Text + "' AND JobLoc='" + DropDownList3.SelectedItem.Text + "'"; 
+                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text.Replace("'", "''") + "' and JobExp='" + drExperience.SelectedItem.Text + "' AND JobLoc='" + DropDownList3.SelectedItem.Text.Replace("'", "''") + "'"; 
             }
             else if (drExperience.SelectedIndex != 0 && DropDownList3.SelectedIndex == 0)
             {
-                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text + "' and JobExp='" + drExperience.SelectedItem.Text + "'";     
+                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text.Replace("'", "''") + "' and JobExp='" + drExperience.SelectedItem.Text + "'";     
             }
             else if (drExperience.SelectedIndex == 0 && DropDownList3.SelectedIndex != 0)
             {
-                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text + "' and JobLoc='" + DropDownList3.SelectedItem.Text + "'"; 
+                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text.Replace("'", "''") + "' and JobLoc='" + DropDownList3.SelectedItem.Text.Replace("'", "''") + "'"; 
             }  
+            else
+            {
+                dv2.RowFilter = "JobProf ='" + drCat.SelectedItem.Text.Replace("'", "''") + "'";
+            }
         }
         DataList1.DataSource = dv2;
         DataList1.DataBind();
@@ -216,8 +224,8 @@ public partial class EmailOnJobUpload : System.Web.UI.Page
 
     protected void btnShowAll_Click(object sender, EventArgs e)
     {
-        btnPrevious.Visible = true;
-        btnNext.Visible = true;
+        btnPrevious.Visible = x != 0;
+        btnNext.Visible = x + 6 < count;
         DataDisplay();
     }
 }

@@ -3,8 +3,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 // The pages as start.sh serves them (SQL Server stand-in, fastcgi-mono-server4, nginx) on tests/jobs.sql,
-// driven as a browser does. The page keeps its position in static fields, so the tests stay in this one
-// class, which xunit runs one test after another.
+// driven as a browser does.
 public class EmailOnJobUploadTests
 {
     const string It = "IT - Software / Telecommunication";
@@ -51,7 +50,7 @@ public class EmailOnJobUploadTests
         await Open();
         Assert.Equal(new[] { 101, 102, 103, 104, 105, 106 }, Jobs());
         Assert.Equal(new[] { "Select Profession", "Accounts", It, "Sales", "Other" }, Options("drCat"));
-        Assert.Equal(new[] { "Select Country", "India", "USA", "UK" }, Options("DropDownList3"));
+        Assert.Equal(new[] { "Select Country", "India", "USA", "UK", "Cote d'Ivoire" }, Options("DropDownList3"));
         Assert.False(Shows("btnPrevious"));
         Assert.True(Shows("btnNext"));
     }
@@ -63,8 +62,9 @@ public class EmailOnJobUploadTests
         await Click("btnNext");
         Assert.Equal(new[] { 107, 108, 109, 110, 111, 112 }, Jobs());
         Assert.True(Shows("btnPrevious") && Shows("btnNext"));
+        await new EmailOnJobUploadTests().Open(); // another user opening the list moves no one else's page
         await Click("btnNext");
-        Assert.Equal(new[] { 113, 114 }, Jobs());
+        Assert.Equal(new[] { 113, 114, 115 }, Jobs());
         Assert.False(Shows("btnNext"));
         await Click("btnPrevious");
         Assert.Equal(new[] { 107, 108, 109, 110, 111, 112 }, Jobs());
@@ -79,9 +79,12 @@ public class EmailOnJobUploadTests
     [InlineData("Accounts", "0", "2", "USA", new[] { 102 })]
     [InlineData("Accounts", "0", "Fresher", "0", new[] { 101, 106 })]
     [InlineData("Sales", "0", "Select Experience", "India", new[] { 107, 113 })]
+    [InlineData("Sales", "0", "Select Experience", "Cote d'Ivoire", new[] { 115 })]
+    [InlineData("Sales", "0", "Select Experience", "0", new[] { 105, 107, 110, 113, 115 })]
     [InlineData(It, "11", "2", "India", new[] { 103 })]
     [InlineData(It, "11", "2", "0", new[] { 103, 114 })]
     [InlineData(It, "11", "Select Experience", "USA", new[] { 108, 114 })]
+    [InlineData(It, "11", "Select Experience", "0", new[] { 103, 108, 114 })]
     public async Task SearchFiltersByProfessionSkillExperienceAndLocation(string profession, string skill, string experience, string location, int[] expected)
     {
         await Open();
@@ -99,6 +102,7 @@ public class EmailOnJobUploadTests
         await Click("btnShowAll");
         Assert.Equal(new[] { 101, 102, 103, 104, 105, 106 }, Jobs());
         Assert.False(Shows("btnShowAll"));
+        Assert.False(Shows("btnPrevious")); // no page before the first
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 INSERT INTO tblCountry VALUES ('India');
 INSERT INTO tblCountry VALUES ('USA');
 INSERT INTO tblCountry VALUES ('UK');
+INSERT INTO tblCountry VALUES ('Cote d''Ivoire');
 INSERT INTO JobCategory VALUES ('Accounts');
 INSERT INTO JobCategory VALUES ('IT - Software / Telecommunication');
 INSERT INTO JobCategory VALUES ('Sales');
@@ -18,3 +19,4 @@ INSERT INTO JobDetails VALUES (111, 'IT - Software / Telecommunication', 'Oracle
 INSERT INTO JobDetails VALUES (112, 'Accounts', 'Tally,', 'Above 2Yr', 'India', '2027-02-01');
 INSERT INTO JobDetails VALUES (113, 'Sales', 'Retail,', 'Fresher', 'India', '2027-07-01');
 INSERT INTO JobDetails VALUES (114, 'IT - Software / Telecommunication', 'C#,', 'Above 2Yr', 'USA', '2027-03-20');
+INSERT INTO JobDetails VALUES (115, 'Sales', 'Retail,', 'Fresher', 'Cote d''Ivoire', '2027-08-01');
