@@ -68,7 +68,7 @@
                                             <asp:ListItem Value="11">C#</asp:ListItem>
                                             <asp:ListItem Value="12">PHP-MySql</asp:ListItem>
                                             <asp:ListItem Value="13">VB.NET</asp:ListItem>
-                                            <asp:ListItem Value="JDB14C">JDBC</asp:ListItem>
+                                            <asp:ListItem Value="14">JDBC</asp:ListItem>
                                             <asp:ListItem Value="15">Oracle</asp:ListItem>
                                             <asp:ListItem Value="16">Microsoft Sql Server</asp:ListItem>
                                             <asp:ListItem Value="17">RMI</asp:ListItem>
