@@ -128,21 +128,21 @@
                                         Font-Size="10pt" ForeColor="Maroon" Text="Job ID:" CssClass="fieldname" 
                                         Font-Names="Estrangelo Edessa"></asp:Label><asp:Label ID="lblJobID" runat="server" Font-Bold="True"
                                         Font-Size="10pt" ForeColor="Black" CssClass="fieldname" 
-                                        Text='<%#Convert.ToString(Eval("JobID"), System.Globalization.CultureInfo.CurrentCulture)%>'></asp:Label>
+                                        Text='<%#Eval("JobID")%>'></asp:Label>
         <br />
         <asp:Label ID="lblJobProf" runat="server" Font-Bold="False"
                                         Font-Size="10pt" ForeColor="Maroon" CssClass="fieldname" 
                                         Font-Names="Estrangelo Edessa" Text="Profession:"></asp:Label><asp:Label ID="lblProf" runat="server" Font-Bold="False"
                                         Font-Size="10pt" ForeColor="Black" CssClass="fieldname" 
                                         Font-Names="Estrangelo Edessa"
-                                        Text='<%#Convert.ToString(Eval("JobProf"), System.Globalization.CultureInfo.CurrentCulture)%>'></asp:Label><br />
+                                        Text='<%#Eval("JobProf")%>'></asp:Label><br />
                                 <asp:Label ID="Label4" runat="server" Font-Bold="False"
                                         Font-Size="10pt" ForeColor="Maroon" CssClass="fieldname" 
                                         Font-Names="Estrangelo Edessa"
                                         Text="Experience:"></asp:Label><asp:Label ID="lblJobExp" runat="server" Font-Bold="False"
                                         Font-Size="10pt" ForeColor="Black" Font-Italic="False" CssClass="fieldname" 
                                         Font-Names="Estrangelo Edessa"
-                                        Text='<%#Convert.ToString(Eval("JobExp"), System.Globalization.CultureInfo.CurrentCulture)%>'></asp:Label>
+                                        Text='<%#Eval("JobExp")%>'></asp:Label>
                                 <br />
                                 <asp:Label ID="Label5" runat="server" Font-Bold="False"
                                         Font-Size="10pt" ForeColor="Maroon" CssClass="fieldname" 
@@ -150,12 +150,12 @@
                                         Text="Location:"></asp:Label><asp:Label ID="lblJobLoc" runat="server" Font-Bold="False"
                                         Font-Size="10pt" ForeColor="Black" CssClass="fieldname" 
                                         Font-Names="Estrangelo Edessa"
-                                        Text='<%#Convert.ToString(Eval("JobLoc"), System.Globalization.CultureInfo.CurrentCulture)%>'></asp:Label><br />
+                                        Text='<%#Eval("JobLoc")%>'></asp:Label><br />
     <asp:Label ID="Label2" runat="server" CssClass="fieldname" 
                                         Font-Size="10pt" ForeColor="Maroon" Text="Last Date Of Apply"></asp:Label>
     <asp:Label ID="lblLastDate" runat="server" 
                                         CssClass="fieldname" Font-Size="10pt" 
-                                        Text='<%#Convert.ToString(Eval("LastDateOfApply"), System.Globalization.CultureInfo.CurrentCulture)%>'></asp:Label><br  />
+                                        Text='<%#Eval("LastDateOfApply")%>'></asp:Label><br  />
                                 <asp:LinkButton ID="LinkButton1" runat="server"
                                         Font-Bold="False" CssClass="font" Font-Underline="True">Click Here For Details</asp:LinkButton>&nbsp;
                                 <br />
