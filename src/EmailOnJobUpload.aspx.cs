@@ -10,7 +10,7 @@ using NORROZA;
 
 public partial class EmailOnJobUpload : System.Web.UI.Page
 {
-    int x { get { return (int)(ViewState["x"] ?? 0); } set { ViewState["x"] = value; } }
+    int startRecord { get { return (int)(ViewState["startRecord"] ?? 0); } set { ViewState["startRecord"] = value; } }
     int count { get { return (int)(ViewState["count"] ?? 0); } set { ViewState["count"] = value; } }
 
     protected void Page_Load(object sender, EventArgs e)
@@ -20,7 +20,7 @@ public partial class EmailOnJobUpload : System.Web.UI.Page
         if (!IsPostBack)
         {
 
-            x = 0;
+            startRecord = 0;
             btnPrevious.Visible = false;
             btnNext.Visible = true;
             
@@ -88,10 +88,10 @@ public partial class EmailOnJobUpload : System.Web.UI.Page
             System.Data.SqlClient.SqlDataAdapter da2 = new System.Data.SqlClient.SqlDataAdapter();
             da2.SelectCommand = com2;
             DataSet ds2 = new DataSet();
-            da2.Fill(ds2, "kk");
+            da2.Fill(ds2, "AllJobs");
             ViewState["DS"] = ds2;
-            da2.Fill(ds2, x, 6, "JobDetails");
-            count = ds2.Tables["kk"].Rows.Count;
+            da2.Fill(ds2, startRecord, 6, "JobDetails");
+            count = ds2.Tables["AllJobs"].Rows.Count;
             DataList1.DataSource = ds2.Tables["JobDetails"];
             DataList1.DataBind();
         }
@@ -110,9 +110,9 @@ public partial class EmailOnJobUpload : System.Web.UI.Page
     {
         btnNext.Visible = true;
         btnPrevious.Visible = true;
-        x = x + 6;
+        startRecord = startRecord + 6;
 
-        if (x + 6 >= count)
+        if (startRecord + 6 >= count)
         {
             btnNext.Visible = false;
         }
@@ -123,9 +123,9 @@ public partial class EmailOnJobUpload : System.Web.UI.Page
     {
         btnNext.Visible = true;
         btnPrevious.Visible = true;
-        x = x - 6;
+        startRecord = startRecord - 6;
 
-        if (x == 0)
+        if (startRecord == 0)
         {
             btnPrevious.Visible = false;
 
@@ -224,8 +224,8 @@ public partial class EmailOnJobUpload : System.Web.UI.Page
 
     protected void btnShowAll_Click(object sender, EventArgs e)
     {
-        btnPrevious.Visible = x != 0;
-        btnNext.Visible = x + 6 < count;
+        btnPrevious.Visible = startRecord != 0;
+        btnNext.Visible = startRecord + 6 < count;
         DataDisplay();
     }
 }
